@@ -16,7 +16,7 @@ public class Way_Points : MonoBehaviour
 	private bool follow  = true;
 
 	// Use this for initialization
-	void start()
+	void Start()
 	{
 		follow = false;
 		Debug.Log("TrainWayPointFollow starts");

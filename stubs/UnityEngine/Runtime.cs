@@ -104,12 +104,8 @@ namespace UnityEngine
             Time.deltaTime = seconds * Time.timeScale;
             (Input.down, Input.next) = (Input.next, new HashSet<KeyCode>());
             var waiting = routines.ToList();
-            var behaviours = objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
-            foreach (var b in behaviours.Where(b => !b.started && b.Runs))
-            {
-                b.started = true;
-                b.Call("Start");
-            }
+            StartNew();
+            var behaviours = Behaviours();
             foreach (var b in behaviours.Where(b => b.started && b.Runs)) b.Call("Update");
             foreach (var routine in waiting.Where(r => (r.wait -= Time.deltaTime) <= 0))
                 if (routine.owner.destroyed || !Advance(routine)) routines.Remove(routine);
@@ -117,6 +113,17 @@ namespace UnityEngine
             destroys.ForEach(o => o.Destroyed());
             destroys.Clear();
             if (pendingLoad is int level) Load(level);
+        }
+
+        static List<MonoBehaviour> Behaviours() => objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+
+        static void StartNew()
+        {
+            foreach (var b in Behaviours().Where(b => !b.started && b.Runs))
+            {
+                b.started = true;
+                b.Call("Start");
+            }
         }
 
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body)
@@ -132,7 +139,10 @@ namespace UnityEngine
             return true;
         }
 
-        /// <summary>Every object of the old scene is destroyed and its coroutines stop.</summary>
+        /// <summary>
+        /// Every object of the old scene is destroyed and its coroutines stop. The new scene's
+        /// behaviours start at once, so that no input reaches them before their Start.
+        /// </summary>
         static void Load(int level)
         {
             pendingLoad = null;
@@ -140,6 +150,7 @@ namespace UnityEngine
             routines.Clear();
             Application.loadedLevel = level;
             scenes[level].build();
+            StartNew();
         }
     }
 }
