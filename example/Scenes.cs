@@ -114,8 +114,14 @@ public static class Scenes
 
     static void GamePlay()
     {
+        // The fire button comes first, so that its testEvent runs before GamePlayController hides it.
+        var fireButton = Make("FireButton");
+        var water = Make("Water", active: false);
+        water.AddComponent<ParticleHit>();
+        fireButton.AddComponent<testEvent>().water = water;
         var game = Make("GamePlayController").AddComponent<GamePlayController>();
         Action<Button> handler = game.ButtonController;
+        game.FireButton = fireButton;
         game.timeAndlife = Make("timeAndlife");
         var bar = Make("TimeBar", game.timeAndlife).AddComponent<TimeHandler>();
         bar.timeBar = bar.gameObject;
@@ -137,12 +143,8 @@ public static class Scenes
         // Both play on awake: the game-over clip is heard once its layer shows.
         game.BgSound.Play();
         game.gameoversound.Play();
-        game.FireButton = Make("FireButton");
         game.JoyStick = Make("RightJoystick");
         game.JoyStickBg = Make("RightJoystickBG");
-        var water = Make("Water", active: false);
-        water.AddComponent<ParticleHit>();
-        game.FireButton.AddComponent<testEvent>().water = water;
 
         Box("Ground", "Untagged", new Vector3(0, -0.5f, 0), new Vector3(400, 1, 400));
         Box("ParkingPlace", "parkingPlace", new Vector3(20, 0.05f, 0), new Vector3(6, 0.1f, 10));
@@ -172,13 +174,13 @@ public static class Scenes
         var corners = new[] { (-30, 20), (-30, 60), (-60, 60), (-60, 20), (-30, 20) };
         for (int i = 0; i < corners.Length; i++)
             Make("Node" + (i + 1), path.gameObject, position: new Vector3(corners[i].Item1, 1, corners[i].Item2));
-        var traffic = Box("AICar", "Untagged", new Vector3(-30, 1, 10), new Vector3(2, 1.5f, 4));
+        var traffic = Box("AICar", "Untagged", new Vector3(-30, 1, 45), new Vector3(2, 1.5f, 4));
         var way = traffic.AddComponent<Way_Points>();
         way.path = path;
         way.speed = 8;
         way.turnSpeed = 2;
         way.isCustomStart = true;
-        way.objectToMoveTowards = path.transform.GetChild(0);
+        way.objectToMoveTowards = path.transform.GetChild(1);
         traffic.AddComponent<CarsCollisionDetection>();
         Wheels(traffic);
 
