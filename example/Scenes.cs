@@ -49,9 +49,9 @@ public static class Scenes
         return o;
     }
 
-    static (GameObject, AudioSource) Sound(string name, GameObject parent = null)
+    static (GameObject, AudioSource) Sound(string name)
     {
-        var o = Make(name, parent, false);
+        var o = Make(name, active: false);
         return (o, o.AddComponent<AudioSource>());
     }
 
