@@ -73,7 +73,6 @@ namespace UnityEngine
         {
             base.Destroyed();
             foreach (var component in components.ToList()) component.Destroyed();
-            foreach (var child in transform.children.ToList()) child.gameObject.Destroyed();
             Engine.objects.Remove(this);
         }
     }
