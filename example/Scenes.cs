@@ -168,10 +168,10 @@ public static class Scenes
         (detection.PanimationSoundObj, detection.PanimationSound) = Sound("PoliceSound");
         Make("PoliceCar", Make("PoliceAnimation", position: new Vector3(0, 0, 110)), false);
 
-        // A circular path: its last node closes the loop on the first.
+        // A circular path: after its last node the car drives back to the first.
         var path = Make("Path").AddComponent<PathWay>();
         path.isCircular = true;
-        var corners = new[] { (-30, 20), (-30, 60), (-60, 60), (-60, 20), (-30, 20) };
+        var corners = new[] { (-30, 20), (-30, 60), (-60, 60), (-60, 20) };
         for (int i = 0; i < corners.Length; i++)
             Make("Node" + (i + 1), path.gameObject, position: new Vector3(corners[i].Item1, 1, corners[i].Item2));
         var traffic = Box("AICar", "Untagged", new Vector3(-30, 1, 45), new Vector3(2, 1.5f, 4));

@@ -81,14 +81,15 @@ public class Way_Points : MonoBehaviour
 	{
 		// A node counts as reached within 2 units, so speed per frame must stay small enough not
 		// to skip past it.
-		if (2 > (this.transform.position - path.nodes[currentNodeIndex].transform.position).magnitude)
+		bool reached = 2 > (this.transform.position - path.nodes[currentNodeIndex].transform.position).magnitude;
+		// The last node of a path that is not circular stays the target.
+		if (reached && currentNodeIndex < path.nodes.Length - 1)
 		{
 			currentNodeIndex++;
 			this.objectToMoveTowards = path.nodes[currentNodeIndex];
 		}
-		
-		// if current node is last node then follow the cyclic path
-		if (path.isCircular && path.nodes.Length-1 == currentNodeIndex)
+		// if the last node is reached then follow the cyclic path
+		else if (path.isCircular && path.nodes.Length-1 == currentNodeIndex && reached)
 		{
 			currentNodeIndex = 0;
 			this.objectToMoveTowards = path.nodes[currentNodeIndex];

@@ -34,6 +34,12 @@ public class WorldTests : GameTest
         Assert.Equal(0, Traffic.currentNodeIndex);
         Wait(1);
         Assert.NotEqual(stopped, Find("AICar").transform.position);
+
+        // A path that is not circular keeps its last node as the target.
+        Find("Path").GetComponent<PathWay>().isCircular = false;
+        Traffic.setCustomStartNode(Find("Node3"));
+        Wait(10);
+        Assert.Equal("Node4", Traffic.objectToMoveTowards.name);
     }
 
     [Fact]
