@@ -18,7 +18,8 @@ public class TargetDetection : MonoBehaviour {
     void OnTriggerEnter(Collider other)
   
         {
-            if (other.collider.tag == "Target")
+            // targetcar is found on the first entry only, so the level finishes once.
+            if (other.collider.tag == "Target" && targetcar == null)
             {
 							// Setting levelComplete stops GamePlayController's Escape key from
 							// opening the pause layer.
