@@ -28,6 +28,7 @@ public class TimeHandler : MonoBehaviour
 			// Starting from 1, the bar empties in totalTime1 seconds. For example, totalTime1 = 60
 			// takes a minute.
 			totalTime -= (Time.deltaTime * 1) / totalTime1;
+			if (totalTime < 0) totalTime = 0;
 
 
 		}
