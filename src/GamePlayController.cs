@@ -20,7 +20,7 @@ public class GamePlayController : MonoBehaviour
     public AudioSource btnClick;
     public GameObject btnClickobj;
     public AudioSource gameoversound;
-    bool add_Check;
+    bool showGameOverAd;
     /// <summary>
     /// These flags limit each interstitial to one call per scene load. The game-over and
     /// level-complete branches in Update repeat on every frame.
@@ -28,7 +28,7 @@ public class GamePlayController : MonoBehaviour
     void Start()
     {
       
-		add_Check = true;
+		showGameOverAd = true;
 		AdMob.StopAdMob ();
         // Time.timeScale persists across scene loads. Pause, game over and level complete all
         // leave it at 0, so each run restores it here.
@@ -45,7 +45,7 @@ public class GamePlayController : MonoBehaviour
         Timing = Constants.Timer;
         Debug.Log("Timing...." + Timing);
     }
-    bool chartBoost = true,pauseChk;
+    bool showLevelCompleteAd = true,pauseChk;
     public GameObject FireButton, JoyStick, JoyStickBg;
 
     /// <summary>
@@ -139,9 +139,9 @@ public class GamePlayController : MonoBehaviour
 
 
     }
-    GameObject playerController;
+    GameObject rightJoystick;
     GameObject fireButton;
-    GameObject playerController1;
+    GameObject rightJoystickBg;
     // Update is called once per frame
     void Update()
     {
@@ -180,16 +180,16 @@ public class GamePlayController : MonoBehaviour
             timeAndlife.SetActive(false);
             // GameObject.Find returns only active objects. After the first game-over frame these
             // lookups return null, and the null checks cover that.
-            playerController = GameObject.Find("RightJoystick");
-            playerController1 = GameObject.Find("RightJoystickBG");
+            rightJoystick = GameObject.Find("RightJoystick");
+            rightJoystickBg = GameObject.Find("RightJoystickBG");
             fireButton = GameObject.Find("FireButton");
-            if (playerController != null)
+            if (rightJoystick != null)
             {
-                playerController.SetActive(false);
+                rightJoystick.SetActive(false);
             }
-            if (playerController1 != null)
+            if (rightJoystickBg != null)
             {
-                playerController1.SetActive(false);
+                rightJoystickBg.SetActive(false);
             }
             if (fireButton != null)
             {
@@ -197,9 +197,9 @@ public class GamePlayController : MonoBehaviour
             }
 
 
-			if (add_Check) {
+			if (showGameOverAd) {
 				ChartboostSDK.CBExternal.showInterstitial(ChartboostSDK.CBLocation.Default);
-				add_Check = false;
+				showGameOverAd = false;
 			}
 
 
@@ -214,22 +214,22 @@ public class GamePlayController : MonoBehaviour
             pause.SetActive(false);
             timeAndlife.SetActive(false);
 
-            if (chartBoost)
+            if (showLevelCompleteAd)
             {
                 ChartboostSDK.CBExternal.showInterstitial(ChartboostSDK.CBLocation.Default);
-                chartBoost = false;
+                showLevelCompleteAd = false;
             }
             pause.SetActive(false);
-            playerController = GameObject.Find("RightJoystick");
-            playerController1 = GameObject.Find("RightJoystickBG");
+            rightJoystick = GameObject.Find("RightJoystick");
+            rightJoystickBg = GameObject.Find("RightJoystickBG");
             fireButton = GameObject.Find("FireButton");
-            if (playerController != null)
+            if (rightJoystick != null)
             {
-                playerController.SetActive(false);
+                rightJoystick.SetActive(false);
             }
-            if (playerController1 != null)
+            if (rightJoystickBg != null)
             {
-                playerController1.SetActive(false);
+                rightJoystickBg.SetActive(false);
             }
             if (fireButton != null)
             {
