@@ -52,10 +52,10 @@ using ChartboostSDK;
             // Every button routed here needs a numeric tag from 1 to 13. Convert.ToInt32 throws
             // FormatException on a non-numeric tag.
             levelCounter = Convert.ToInt32(levelButton.tag);
-            int index2 = lockedLevels[levelCounter - 1];
+            int lockState = lockedLevels[levelCounter - 1];
             // Tags 11 and 12 are navigation buttons, so their lock entries never trigger the
             // locked message.
-            if(index2==-1 && levelButton.tag != "12" && levelButton.tag != "11")
+            if(lockState==-1 && levelButton.tag != "12" && levelButton.tag != "11")
             {
                 LockedMessage.SetActive(true);
                 
@@ -67,11 +67,11 @@ using ChartboostSDK;
                 Debug.Log("ok");
                 LockedMessage.SetActive(false);
             }
-            Debug.Log("Index Value = " + index2);
+            Debug.Log("Index Value = " + lockState);
 
             // An unlocked level button only records the level and shows its objective. Loading the
             // level waits for the tag "12" button.
-            if (index2 == 0 && levelButton.tag != "11")
+            if (lockState == 0 && levelButton.tag != "11")
             {
                 if (PlayerPrefs.GetInt("SoundValue") == 1)
                 {
