@@ -20,21 +20,21 @@ public class cube1RayCast : MonoBehaviour {
 
 			
 			//---RayLine-----Cube1-----------------------------------
-			RaycastHit hit2;
+			RaycastHit hit;
 			// The ray points along the object's local down, so it tilts with the object.
-			Vector3 fwd2 = transform.TransformDirection(Vector3.down);
+			Vector3 down = transform.TransformDirection(Vector3.down);
 			
-			Debug.DrawRay(transform.position, fwd2 * 100f, Color.green);
+			Debug.DrawRay(transform.position, down * 100f, Color.green);
 			
 			// The flag only changes when the ray hits something. A miss within 100 units keeps the
 			// last value.
-			if (Physics.Raycast(transform.position, fwd2, out hit2, 100f))
+			if (Physics.Raycast(transform.position, down, out hit, 100f))
 			{ 
 			
-			Debug.Log("Tag of object is" +hit2.collider.tag);
+			Debug.Log("Tag of object is" +hit.collider.tag);
 			
 			// Either tag counts as parked. Any other surface clears the flag.
-			if( hit2.collider.gameObject.tag ==  "parkingPlace" || hit2.collider.gameObject.tag == "Destination_Pad")
+			if( hit.collider.gameObject.tag ==  "parkingPlace" || hit.collider.gameObject.tag == "Destination_Pad")
 			{
 						
 					Debug.Log("Hit to the parking place   Cube 1");

@@ -20,18 +20,18 @@ public class cube2RayCast : MonoBehaviour {
 
 			
 			//---RayLine-----Cube2-----------------------------------
-			RaycastHit hit3;
-			Vector3 fwd3 = transform.TransformDirection(Vector3.down);
-			Debug.DrawRay(transform.position, fwd3 * 100f, Color.green);
+			RaycastHit hit;
+			Vector3 down = transform.TransformDirection(Vector3.down);
+			Debug.DrawRay(transform.position, down * 100f, Color.green);
 			
 			
 			// With no hit within 100 units, cube2Parked keeps its previous value.
-			if (Physics.Raycast(transform.position, fwd3, out hit3, 100f))
+			if (Physics.Raycast(transform.position, down, out hit, 100f))
 			{ 
 
 			// Both parkingPlace and Destination_Pad count as parked. Anything else clears the
 			// flag.
-			if(  hit3.collider.gameObject.tag == "parkingPlace" ||  hit3.collider.gameObject.tag == "Destination_Pad")
+			if(  hit.collider.gameObject.tag == "parkingPlace" ||  hit.collider.gameObject.tag == "Destination_Pad")
 			{
 				
 					Constants.cube2Parked=true;

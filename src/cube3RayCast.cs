@@ -20,20 +20,20 @@ public class cube3RayCast : MonoBehaviour {
 
 			
 			//---RayLine-----Cube3-----------------------------------
-			RaycastHit hit4;
-			Vector3 fwd4 = transform.TransformDirection(Vector3.down);
-			Debug.DrawRay(transform.position, fwd4 * 100f, Color.green);
+			RaycastHit hit;
+			Vector3 down = transform.TransformDirection(Vector3.down);
+			Debug.DrawRay(transform.position, down * 100f, Color.green);
 			
 			
 			// With no hit within 100 units, cube3Parked keeps its previous value.
-			if (Physics.Raycast(transform.position, fwd4, out hit4, 100f))
+			if (Physics.Raycast(transform.position, down, out hit, 100f))
 			{ 
 			
-			Debug.Log("Tag of object is" + hit4.collider.tag);
+			Debug.Log("Tag of object is" + hit.collider.tag);
 			
 			
 			// Both tags count as parked. Any other hit collider clears the flag.
-			if(  hit4.collider.gameObject.tag ==  "parkingPlace" ||  hit4.collider.gameObject.tag == "Destination_Pad")
+			if(  hit.collider.gameObject.tag ==  "parkingPlace" ||  hit.collider.gameObject.tag == "Destination_Pad")
 			{
 				
 					Debug.Log("Hit to the parking place cube 3");

@@ -20,17 +20,17 @@ public class cube4RayCast : MonoBehaviour {
 
 			
 			//---RayLine-----Cube4-----------------------------------
-			RaycastHit hit1;
-			Vector3 fwd1 = transform.TransformDirection(Vector3.down);
-			Debug.DrawRay(transform.position, fwd1 * 100f, Color.green);
+			RaycastHit hit;
+			Vector3 down = transform.TransformDirection(Vector3.down);
+			Debug.DrawRay(transform.position, down * 100f, Color.green);
 			// With no hit within 100 units, cube4Parked keeps its previous value.
-			if (Physics.Raycast(transform.position, fwd1, out hit1, 100f))
+			if (Physics.Raycast(transform.position, down, out hit, 100f))
 			{ 
 				
-			Debug.Log("Tag of object is" + hit1.collider.tag);
+			Debug.Log("Tag of object is" + hit.collider.tag);
 				
 			// Both tags count as parked. Any other hit collider clears the flag.
-			if( hit1.collider.gameObject.tag ==  "parkingPlace" || hit1.collider.gameObject.tag == "Destination_Pad")
+			if( hit.collider.gameObject.tag ==  "parkingPlace" || hit.collider.gameObject.tag == "Destination_Pad")
 			{
 				
 					Debug.Log("Hit to the parking place  cube 4");
