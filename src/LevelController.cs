@@ -24,8 +24,8 @@ public class LevelController : MonoBehaviour
         {
             if (i < UnlockedLevel)
             {
-                (Level.transform.GetChild(i)).transform.GetChild(0).gameObject.SetActive(false);
-                (Level.transform.GetChild(i)).gameObject.AddComponent<BoxCollider>();
+                Level.transform.GetChild(i).GetChild(0).gameObject.SetActive(false);
+                Level.transform.GetChild(i).gameObject.AddComponent<BoxCollider>();
             }
           
         }
