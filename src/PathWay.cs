@@ -11,13 +11,13 @@ public class PathWay : MonoBehaviour
 	// Use this for initialization
 	void Start () 
     {
-        Transform[] obj = GetComponentsInChildren<Transform>();
+        Transform[] transforms = GetComponentsInChildren<Transform>();
         // GetComponentsInChildren includes this object's own Transform at index 0, so that entry
         // is skipped. With no children, nodes is empty.
-        nodes = new Transform[obj.Length - 1]; 
+        nodes = new Transform[transforms.Length - 1]; 
         for (int i = 0; i < nodes.Length; i++)
         {
-            nodes[i] = obj[i + 1]; 
+            nodes[i] = transforms[i + 1]; 
         }
     
 	}
