@@ -11,7 +11,7 @@ public class Way_Points : MonoBehaviour
 	public float speed;
 	public float turnSpeed;
 	public int currentNodeIndex;
-	private Transform currentNodeTrasform;
+	private Transform currentNodeTransform;
 	public bool isCustomStart;
 	private bool follow  = true;
 
@@ -26,7 +26,7 @@ public class Way_Points : MonoBehaviour
 			setCustomStartNode(this.objectToMoveTowards.gameObject);
 		} else {
 			// Intilization of the first node to follow;
-			currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+			currentNodeTransform = path.nodes[currentNodeIndex].transform;
 		}
 	}
 
@@ -93,7 +93,7 @@ public class Way_Points : MonoBehaviour
 		{
 			currentNodeIndex = 0;
 			this.objectToMoveTowards = path.nodes[currentNodeIndex];
-			currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+			currentNodeTransform = path.nodes[currentNodeIndex].transform;
 		}
 	}
 
@@ -105,7 +105,7 @@ public class Way_Points : MonoBehaviour
 		this.currentNodeIndex = 0;
 		this.objectToMoveTowards = path.nodes[currentNodeIndex];
 		
-		this.currentNodeTrasform = path.nodes[currentNodeIndex].transform;
+		this.currentNodeTransform = path.nodes[currentNodeIndex].transform;
 
 		// Following stays off until setCustomStartNode turns it on.
 		follow = false;
@@ -131,7 +131,7 @@ public class Way_Points : MonoBehaviour
 				this.currentNodeIndex = i;
 
 				this.objectToMoveTowards = path.nodes[i];
-				this.currentNodeTrasform = this.objectToMoveTowards.transform;
+				this.currentNodeTransform = this.objectToMoveTowards.transform;
 
 				break;
 			}
